@@ -20,6 +20,7 @@ namespace OneLife.CoreScenes
 
         public override void Load()
         {
+            _elapsedTime = new Text(_fontManager.Load(FontKeys.Label), "", Color.White, new Vector2(10, 10));
             _zoneManager.Goto(ZoneKeys.Village1, Village1SceneKeys.House1);
         }
 

@@ -60,7 +60,7 @@ namespace OneLife.UIScenes
                     titleFont,
                     section.SectionTitle,
                     Color.White,
-                    Vector2.Zero,
+                    new Vector2(0, totalHeight),
                     DinaFramework.Enums.HorizontalAlignment.Center,
                     DinaFramework.Enums.VerticalAlignment.Middle,
                     0
@@ -83,6 +83,7 @@ namespace OneLife.UIScenes
                         DinaFramework.Enums.VerticalAlignment.Middle,
                         0
                     );
+                    entryText.Dimensions = new Vector2(ScreenDimensions.X, entryText.TextDimensions.Y);
 
                     _creditsGroup.Add(entryText);
                     _creditTexts.Add(entryText);
@@ -107,6 +108,7 @@ namespace OneLife.UIScenes
         {
             // Update the group
             _creditsGroup?.Update(gametime);
+            _creditsGroup.Position -= new Vector2(0, SCROLL_SPEED * (float)gametime.ElapsedGameTime.TotalSeconds);
         }
 
         public override void Draw(SpriteBatch spritebatch)

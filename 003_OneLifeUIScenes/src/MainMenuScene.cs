@@ -15,6 +15,7 @@ using DinaFramework.Interfaces;
 
 using OneLife.Core.Keys;
 using OneLife.Core.Utils;
+using Audio = OneLife.Core.Keys.Audio;
 
 using OneLife.CoreScenes;
 

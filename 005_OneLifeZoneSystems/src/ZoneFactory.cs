@@ -66,6 +66,7 @@ public abstract class ZoneFactory
     }
     public bool HasScene(Key<SceneTag> sceneKey)
     {
+        if (!_scenesCreated) CreateAllScenes();
         return _scenes.ContainsKey(sceneKey);
     }
 

@@ -27,7 +27,7 @@ namespace OneLife.Tower.Scenes
 
         private void GoToVillage(Button button)
         {
-            SubScene.ChangeScene(ZoneKeys.Village1, Core.Keys.Zones.Village1SceneKeys.Market);
+            SubScene.ChangeScene(ZoneKeys.City1, Core.Keys.Zones.City1SceneKeys.Market);
         }
 
         public override void Reset()

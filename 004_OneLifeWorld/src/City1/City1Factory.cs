@@ -5,7 +5,7 @@ using OneLife.ZoneSystems;
 
 namespace OneLife.World.City1;
 
-public class City1Factory(SceneManager baseSceneManager) : ZoneFactory(baseSceneManager, ZoneKeys.Forest1)
+public class City1Factory(SceneManager baseSceneManager) : ZoneFactory(baseSceneManager, ZoneKeys.City1)
 {
     protected override string GetContentPath() => "WorldContent";
 

@@ -1,0 +1,2 @@
+using var game = new OneLife.OneLifeGame();
+game.Run();
