@@ -1,4 +1,5 @@
 // Stand-in for DinaFramework (the maker's framework, not served), written from OneLife's calls only.
+// zorder is not used: a group draws its elements in the order they were added.
 using System.Collections.Generic;
 using System.Linq;
 using DinaFramework.Graphics;
