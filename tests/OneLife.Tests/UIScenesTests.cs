@@ -78,11 +78,23 @@ public class UIScenesTests(GameFixture game)
     }
 
     [Fact]
-    public void TheLaunchButtonOpensTheMainGame()
+    public void TheLaunchButtonOpensTheMainGameOnceANameAndASexAreGivenAndKeepsThem()
     {
-        Group buttons = Field<Group>(WriteCertificate(), "_buttonsGroup");
-        Click((Button)Field<List<Element>>(buttons, "_elements")[0]);
+        BirthCertificateScene certificate = WriteCertificate();
+        Button launch = (Button)Field<List<Element>>(Field<Group>(certificate, "_buttonsGroup"), "_elements")[0];
+        game.Press(A, N, N, A);
+        Click(launch);
+        Assert.IsType<BirthCertificateScene>(game.Scenes.CurrentScene);
+
+        game.Press(Back, Back, Back, Back);
+        Click(Field<Button>(certificate, "_femaleButton"));
+        Click(launch);
+        Assert.IsType<BirthCertificateScene>(game.Scenes.CurrentScene);
+
+        game.Press(A, N, N, A);
+        Click(launch);
         Assert.IsType<MainGameScene>(game.Scenes.CurrentScene);
+        Assert.Equal(("anna", "Female"), (game.Scenes.GetResource<string>("PlayerName"), game.Scenes.GetResource<string>("PlayerSex")));
     }
 
     [Fact]

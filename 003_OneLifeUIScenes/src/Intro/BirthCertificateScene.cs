@@ -65,6 +65,7 @@ namespace OneLife.UIScenes.Intro
         Text _sexLabel;
         Button _femaleButton;
         Button _maleButton;
+        Button _selectedSexButton;
 
         Group _birthGroup;
         float _birthDateAlpha;
@@ -172,6 +173,7 @@ namespace OneLife.UIScenes.Intro
             _sexLabel.Visible = false;
             ResetButton(_femaleButton);
             ResetButton(_maleButton);
+            _selectedSexButton = null;
 
             _birthDateAlpha = 0;
             _birthDateLabelColor = Color.Black;
@@ -419,12 +421,14 @@ namespace OneLife.UIScenes.Intro
             {
                 UpdateSelectedButton(_femaleButton);
                 ResetButton(_maleButton);
+                _selectedSexButton = _femaleButton;
             };
 
             _maleButton.OnClicked += (object sender, DinaFramework.Events.ButtonEventArgs eventArgs) =>
             {
                 UpdateSelectedButton(_maleButton);
                 ResetButton(_femaleButton);
+                _selectedSexButton = _maleButton;
             };
 
             group.Add(_femaleButton);
@@ -560,6 +564,10 @@ namespace OneLife.UIScenes.Intro
 
         private void LaunchGame(Button button)
         {
+            if (string.IsNullOrWhiteSpace(_nameInputText.Content) || _selectedSexButton == null)
+                return;
+            SceneManager.AddResource("PlayerName", _nameInputText.Content.Trim());
+            SceneManager.AddResource("PlayerSex", _selectedSexButton == _femaleButton ? "Female" : "Male");
             SetCurrentScene(MainSceneKeys.MainGame);
         }
         private void GotoMainMenu(Button button)
