@@ -17,7 +17,7 @@ namespace OneLife.Tower.Scenes
         {
             var font = Content.Load<SpriteFont>("TowerDefaultFont");
             _titre = new Text(font, "Zone: Tower, Scene: TowerEntrance", Color.White, new Vector2(10, 50), HorizontalAlignment.Center, VerticalAlignment.Middle, 0);
-            _bouton = new Button(new Vector2(10, 100), new Vector2(100, 30), font, "Go to Market", Color.White, GoToVillage)
+            _bouton = new Button(new Vector2(10, 100), new Vector2(100, 30), font, "Go to Market", Color.White, GoToMarket)
             {
                 BorderThickness = 2,
                 BorderColor = Color.Red,
@@ -25,7 +25,7 @@ namespace OneLife.Tower.Scenes
             };
         }
 
-        private void GoToVillage(Button button)
+        private void GoToMarket(Button button)
         {
             SubScene.ChangeScene(ZoneKeys.City1, Core.Keys.Zones.City1SceneKeys.Market);
         }
