@@ -105,8 +105,8 @@ namespace OneLife.UIScenes.Intro
             _backgroundColor = PaletteColors.ButtonText;
             _background = new Panel(Vector2.Zero, ScreenDimensions, _backgroundColor);
 
-            var parcheminText = Content.Load<Texture2D>("Images/BirthCertificate/paper-68829_1280");
-            _parchemin = new Panel(Vector2.Zero, ScreenDimensions, parcheminText);
+            var parcheminTexture = Content.Load<Texture2D>("Images/BirthCertificate/paper-68829_1280");
+            _parchemin = new Panel(Vector2.Zero, ScreenDimensions, parcheminTexture);
 
             var titleFont = _fontManager.Load(FontKeys.BirthCertificate_Title);
             _title = new Text(titleFont, "BIRTH_TITLE", Color.Black, new Vector2(0, ScreenDimensions.Y * 1 / 12), HorizontalAlignment.Right, VerticalAlignment.Center) { Dimensions = new(ScreenDimensions.X, titleFont.LineSpacing) };
