@@ -36,9 +36,9 @@ public abstract class BaseLevelScene(SceneManager sceneManager) : Scene(sceneMan
     public override void Reset()
     {
 
-        string respawnMap = SceneManager.GetResource<string>("MapRespawnPoint");
+        string respawnPointName = SceneManager.GetResource<string>("MapRespawnPoint");
 
-        _respawnLocation = _level.GetObjectFromName(respawnMap);
+        _respawnLocation = _level.GetObjectFromName(respawnPointName);
 
         if (_respawnLocation != null)
         {

@@ -28,9 +28,9 @@ public class House1Scene(SceneManager sceneManager) : BaseLevelScene(sceneManage
             group.Visible = false;
         }
 
-        string respawnMap = SceneManager.GetResource<string>("MapRespawnPoint");
+        string respawnPointName = SceneManager.GetResource<string>("MapRespawnPoint");
 
-        _respawnLocation = _level.GetObjectFromName(respawnMap);
+        _respawnLocation = _level.GetObjectFromName(respawnPointName);
 
         //Note
         // MainRoom = Where the box is and where the respawn point is
